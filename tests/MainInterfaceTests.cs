@@ -57,7 +57,7 @@ namespace Wallpaper_Resizer
 
             RunResizer();
 
-            var outputs = Directory.GetFiles(outputDirectory).Select(Path.GetFileName).OrderBy(n => n);
+            var outputs = Directory.GetFiles(outputDirectory).Select(Path.GetFileName).OrderBy(n => n).ToArray();
             Assert.Equal(new[] { "tall.jpg", "wide.jpg" }, outputs);
             var screen = Screen.PrimaryScreen.Bounds;
             foreach (var name in outputs)
