@@ -13,6 +13,7 @@ namespace Wallpaper_Resizer
         private readonly string outputDirectory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
         private readonly string inputDirectory;
         private readonly string startDirectory = Directory.GetCurrentDirectory();
+        private readonly DateTime sourceTime = new DateTime(2020, 1, 2, 3, 4, 5, DateTimeKind.Utc);
 
         public MainInterfaceTests()
         {
@@ -27,7 +28,7 @@ namespace Wallpaper_Resizer
         }
 
         // Red edges around a green middle that is a little wider than what the screen's aspect keeps.
-        private string MakePicture(string name, int width, int height, ImageFormat format)
+        private void MakePicture(string name, int width, int height, ImageFormat format)
         {
             string path = Path.Combine(inputDirectory, name);
             using (var picture = new Bitmap(width, height))
@@ -37,8 +38,7 @@ namespace Wallpaper_Resizer
                 g.FillRectangle(Brushes.Lime, width > height ? new Rectangle(width / 2 - 80, 0, 160, height) : new Rectangle(0, height / 2 - 80, width, 160));
                 picture.Save(path, format);
             }
-            File.SetLastWriteTimeUtc(path, new DateTime(2020, 1, 2, 3, 4, 5, DateTimeKind.Utc));
-            return path;
+            File.SetLastWriteTimeUtc(path, sourceTime);
         }
 
         private void RunResizer()
@@ -63,7 +63,7 @@ namespace Wallpaper_Resizer
             foreach (var name in outputs)
             {
                 string outputPath = Path.Combine(outputDirectory, name);
-                Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5, DateTimeKind.Utc), File.GetLastWriteTimeUtc(outputPath));
+                Assert.Equal(sourceTime, File.GetLastWriteTimeUtc(outputPath));
                 using (var output = new Bitmap(outputPath))
                 {
                     Assert.Equal(ImageFormat.Jpeg, output.RawFormat);
